@@ -1,0 +1,29 @@
+using System.ComponentModel.DataAnnotations;
+using System.Linq;
+
+
+namespace TheChefDay.Models
+{
+    public static class UserManager
+    {
+        public static void AddToRoleAsync(string UserId, string Role)
+        {
+            ApplicationDbContext context = new ApplicationDbContext();
+
+            UserRolesManager userRole = new UserRolesManager();
+            userRole.UserId = UserId;
+            userRole.RoleId = context.RolesManager.First(r => r.Name == Role).Id;
+            context.UserRolesManager.Add(userRole);
+            context.SaveChanges();
+
+        }
+
+        public static string GetRolesAsync(string UserId)
+        {
+            ApplicationDbContext context = new ApplicationDbContext();
+            int roleId = context.UserRolesManager.First(r => r.UserId == UserId).RoleId;
+            var roles = context.RolesManager.First(r => r.Id == roleId).Name;
+            return roles;
+        }
+    }
+}
