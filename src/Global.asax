@@ -1,0 +1,1 @@
+<%@ Application Inherits="TheChefDay.MvcApplication" Language="C#" %>

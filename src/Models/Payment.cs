@@ -1,0 +1,7 @@
+namespace TheChefDay.Models
+{
+    public class Payment
+    {
+        public int PaymentID { get; set; }
+    }
+}
