@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
+using MySqlConnector;
 using Xunit;
 
 namespace TheChefDay.Tests
@@ -50,6 +51,39 @@ namespace TheChefDay.Tests
         public void ContactFormGoesBackToIndex()
         {
             Assert.Equal("/", Redirect(Post("Home/Contact", "Name", "Guest", "Email", "guest@x.test", "txtmsg", "Hello " + run)));
+        }
+
+        [Fact]
+        public void ChefSignsUpLogsInAndEditsTheProfile()
+        {
+            string email = run + "@chef.test";
+            Assert.Equal("/Account/Login", Redirect(Post("Account/Register", "Name", "Chef " + run, "Email", email, "Password", "Secret1")));
+            Assert.Contains("Wrong e-mail or password.", Post("Account/Login", "Email", email, "Password", "SECRET1").Content.ReadAsStringAsync().Result);
+            Assert.Equal("/Chef/ChefProfile", Redirect(Post("Account/Login", "Email", email, "Password", "Secret1")));
+            string id = Regex.Match(Get("Chef/ChefProfile"), @"EditChefDetail/(\d+)").Groups[1].Value;
+            using (var db = new MySqlConnection("server=127.0.0.1;database=thechefday;uid=thechefday;pwd=thechefday"))
+            {
+                db.Open();
+                var insert = new MySqlCommand("INSERT INTO Reviews VALUES (0, @id, 'Old review', NOW() - INTERVAL 1 DAY), (0, @id, 'New review', NOW());" +
+                    "INSERT INTO Bookings VALUES (0, @id, NOW())", db);
+                insert.Parameters.AddWithValue("@id", id);
+                insert.ExecuteNonQuery();
+            }
+            string profile = Get("Chef/ChefProfile");
+            Assert.Contains("Chef " + run, profile);
+            Assert.True(profile.IndexOf("New review") < profile.IndexOf("Old review"));
+            Assert.Matches("Booking \\d+ on", profile);
+            Assert.Equal("/Chef/ChefProfile", Redirect(Post("Chef/EditChefDetail/" + id, "ChefID", id, "Name", "Renamed " + run, "file", "me.png")));
+            profile = Get("Chef/ChefProfile");
+            Assert.Contains("Renamed " + run, profile);
+            Get(Regex.Match(profile, @"Images/[\w-]+\.png").Value);
+        }
+
+        [Fact]
+        public void PagesBehindLogInSendVisitorsToLogIn()
+        {
+            foreach (string page in new[] { "Chef/ChefProfile" })
+                Assert.Contains("/account/login", Redirect(client.GetAsync(page).Result).ToLower());
         }
     }
 }

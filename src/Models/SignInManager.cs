@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace TheChefDay.Models
 {
     public static class SignInManager
@@ -5,7 +7,7 @@ namespace TheChefDay.Models
         public static bool PasswordSignInAsync(string Email, string Password)
         {
             ApplicationDbContext context = new ApplicationDbContext();
-            return true;
+            return context.Users.Any(u => u.Email == Email && u.Password == Password);
         }
     }
 }

@@ -1,0 +1,54 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using System.Security.Claims;
+using Microsoft.AspNet.Identity;
+using TheChefDay.Models;
+
+namespace TheChefDay.Controllers
+{
+    public class AccountController : Controller
+    {
+        ApplicationDbContext context = new ApplicationDbContext();
+        public ActionResult Register()
+        {
+            return View();
+        }
+        [HttpPost]
+        public ActionResult Register(User model)
+        {
+            model.Id = Guid.NewGuid().ToString();
+            context.Users.Add(model);
+            Chef chef = new Chef();
+            chef.UserID = model.Id;
+            chef.Name = model.Name;
+            chef.CreatedAt = DateTime.Now;
+            context.Chefs.Add(chef);
+            context.SaveChanges();
+            UserManager.AddToRoleAsync(model.Id, "Chef");
+            return RedirectToAction("Login");
+        }
+        public ActionResult Login()
+        {
+            return View();
+        }
+        [HttpPost]
+        public ActionResult Login(string Email, string Password)
+        {
+            if (!SignInManager.PasswordSignInAsync(Email, Password))
+            {
+                ViewBag.Message = "Wrong e-mail or password.";
+                return View();
+            }
+            var UserId = context.Users.First(u => u.Email == Email).Id;
+            var identity = new ClaimsIdentity(new[] { new Claim(ClaimTypes.NameIdentifier, UserId) }, DefaultAuthenticationTypes.ApplicationCookie);
+            HttpContext.GetOwinContext().Authentication.SignIn(identity);
+            if (UserManager.GetRolesAsync(UserId) == "Admin")
+            {
+                return RedirectToAction("Index", "Admin");
+            }
+            return RedirectToAction("ChefProfile", "Chef");
+        }
+    }
+}
