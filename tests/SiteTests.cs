@@ -37,6 +37,13 @@ namespace TheChefDay.Tests
             return response.Headers.Location.ToString();
         }
 
+        // The id in the first link after the text.
+        static string Id(string page, string text) =>
+            Regex.Match(page, Regex.Escape(text) + @"\s*<a href=""/\w+/\w+/(\d+)").Groups[1].Value;
+
+        void LogInAsAdmin() =>
+            Assert.Equal("/Admin", Redirect(Post("Account/Login", "Email", "admin@thechefday.local", "Password", "ChefDay-Admin1")));
+
         [Fact]
         public void PublicPagesAnswerWithTheirContent()
         {
@@ -48,9 +55,14 @@ namespace TheChefDay.Tests
         }
 
         [Fact]
-        public void ContactFormGoesBackToIndex()
+        public void ContactMessageGoesToTheAdminsList()
         {
             Assert.Equal("/", Redirect(Post("Home/Contact", "Name", "Guest", "Email", "guest@x.test", "txtmsg", "Hello " + run)));
+            LogInAsAdmin();
+            string id = Id(Get("Admin/ContactList"), "Hello " + run);
+            Assert.Contains("guest@x.test", Get("Admin/ContactDetail/" + id));
+            Assert.Equal("/Admin/ContactList", Redirect(client.GetAsync("Admin/DeleteContact/" + id).Result));
+            Assert.DoesNotContain("Hello " + run, Get("Admin/ContactList"));
         }
 
         [Fact]
@@ -80,9 +92,24 @@ namespace TheChefDay.Tests
         }
 
         [Fact]
+        public void AdminManagesChefs()
+        {
+            LogInAsAdmin();
+            Assert.Equal("/Admin/ChefList", Redirect(Post("Admin/AddChef", "Name", "Added " + run, "file", run + ".png")));
+            string id = Id(Get("Admin/ChefList"), "Added " + run);
+            Assert.Contains("ChefDetail/" + id + "\">Added " + run, Get("Home/Chefs"));
+            Assert.Contains("Images/" + run + ".png", Get("Home/ChefDetail/" + id));
+            Get("Images/" + run + ".png");
+            Redirect(Post("Admin/EditChef/" + id, "CuisineSpecialty", "Cajun"));
+            Assert.Contains("Cajun", Get("Admin/ChefDetail/" + id));
+            Redirect(client.GetAsync("Admin/DeleteChef/" + id).Result);
+            Assert.DoesNotContain("Added " + run, Get("Admin/ChefList"));
+        }
+
+        [Fact]
         public void PagesBehindLogInSendVisitorsToLogIn()
         {
-            foreach (string page in new[] { "Chef/ChefProfile" })
+            foreach (string page in new[] { "Admin/Index", "Admin/ChefList", "Chef/ChefProfile" })
                 Assert.Contains("/account/login", Redirect(client.GetAsync(page).Result).ToLower());
         }
     }
