@@ -13,7 +13,7 @@ fastcgi-mono-server4 /applications=/:$PWD/src/ /socket=tcp:127.0.0.1:9000 >$run/
 mono=$!
 cat > $run/nginx.conf <<CONF
 pid $run/nginx.pid; events {}
-http { server { listen 127.0.0.1:8080; root $PWD/src; location / { include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param HTTP_HOST \$host:\$server_port;
+http { client_max_body_size 4m; server { listen 127.0.0.1:8080; root $PWD/src; location / { include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param HTTP_HOST \$host:\$server_port;
   fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_pass 127.0.0.1:9000; } } }
 CONF
 nginx -c $run/nginx.conf
