@@ -1,4 +1,4 @@
-CREATE DATABASE thechefday CHARACTER SET utf8mb4;
+CREATE DATABASE thechefday;
 USE thechefday;
 CREATE TABLE Chefs (ChefID int AUTO_INCREMENT PRIMARY KEY, UserID varchar(128), Name text, Bio text,
   ExperienceYears int NOT NULL, CuisineSpecialty text, Pricing decimal(18,2) NOT NULL, Language text, Image text, CreatedAt datetime NOT NULL);

@@ -1,11 +1,11 @@
 #!/usr/bin/env bash
-# Starts the site on http://127.0.0.1:8080/; "bash start.sh test" runs the tests against it, then stops what it started.
+# Starts the site; "bash start.sh test" also runs tests/, then stops it.
 set -e
 cd "$(dirname "$0")"
 run=/tmp/thechefday && mkdir -p $run
 pkill -f "fastcgi-mono-server4|$run/nginx" || true
 mysqladmin ping >/dev/null 2>&1 || { service mariadb start; db=1; }
-# old_mode: see README.
+# The MySQL connector 6.9.5 fails on MariaDB 10.11's NULL collation ids.
 mysql -e "SET GLOBAL old_mode='NO_NULL_COLLATION_IDS'"
 mysql -e "USE thechefday" 2>/dev/null || mysql < schema.sql
 dotnet build src
