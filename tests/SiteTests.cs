@@ -7,7 +7,6 @@ using Xunit;
 
 namespace TheChefDay.Tests
 {
-    // HTTP tests against the site that start.sh serves; each run uses new names.
     public class SiteTests
     {
         readonly string run = Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -41,6 +40,10 @@ namespace TheChefDay.Tests
         static string Id(string page, string text) =>
             Regex.Match(page, Regex.Escape(text) + @"\s*<a href=""/\w+/\w+/(\d+)").Groups[1].Value;
 
+        // Posts with the list page's anti-forgery token.
+        string Delete(string path, string list) =>
+            Redirect(Post(path, "__RequestVerificationToken", Regex.Match(list, "value=\"([^\"]+)").Groups[1].Value));
+
         void LogInAsAdmin() =>
             Assert.Equal("/Admin", Redirect(Post("Account/Login", "Email", "admin@thechefday.local", "Password", "ChefDay-Admin1")));
 
@@ -59,9 +62,9 @@ namespace TheChefDay.Tests
         {
             Assert.Equal("/", Redirect(Post("Home/Contact", "Name", "Guest", "Email", "guest@x.test", "txtmsg", "Hello " + run)));
             LogInAsAdmin();
-            string id = Id(Get("Admin/ContactList"), "Hello " + run);
+            string list = Get("Admin/ContactList"), id = Id(list, "Hello " + run);
             Assert.Contains("guest@x.test", Get("Admin/ContactDetail/" + id));
-            Assert.Equal("/Admin/ContactList", Redirect(client.GetAsync("Admin/DeleteContact/" + id).Result));
+            Assert.Equal("/Admin/ContactList", Delete("Admin/DeleteContact/" + id, list));
             Assert.DoesNotContain("Hello " + run, Get("Admin/ContactList"));
         }
 
@@ -72,15 +75,14 @@ namespace TheChefDay.Tests
             Assert.Equal("/Account/Login", Redirect(Post("Account/Register", "Name", "Chef " + run, "Email", email, "Password", "Secret1")));
             Assert.Contains("Wrong e-mail or password.", Post("Account/Login", "Email", email, "Password", "SECRET1").Content.ReadAsStringAsync().Result);
             Assert.Equal("/Chef/ChefProfile", Redirect(Post("Account/Login", "Email", email, "Password", "Secret1")));
+            Assert.Contains("/Account/Login", Redirect(client.GetAsync("Admin/ChefList").Result));
             string id = Regex.Match(Get("Chef/ChefProfile"), @"EditChefDetail/(\d+)").Groups[1].Value;
-            using (var db = new MySqlConnection("server=127.0.0.1;database=thechefday;uid=thechefday;pwd=thechefday"))
-            {
-                db.Open();
-                var insert = new MySqlCommand("INSERT INTO Reviews VALUES (0, @id, 'Old review', NOW() - INTERVAL 1 DAY), (0, @id, 'New review', NOW());" +
-                    "INSERT INTO Bookings VALUES (0, @id, NOW())", db);
-                insert.Parameters.AddWithValue("@id", id);
-                insert.ExecuteNonQuery();
-            }
+            using var db = new MySqlConnection("server=127.0.0.1;database=thechefday;uid=thechefday;pwd=thechefday");
+            db.Open();
+            var insert = new MySqlCommand("INSERT INTO Reviews VALUES (0, @id, 'Old review', NOW() - INTERVAL 1 DAY), (0, @id, 'New review', NOW());" +
+                "INSERT INTO Bookings VALUES (0, @id, NOW())", db);
+            insert.Parameters.AddWithValue("@id", id);
+            insert.ExecuteNonQuery();
             string profile = Get("Chef/ChefProfile");
             Assert.Contains("Chef " + run, profile);
             Assert.True(profile.IndexOf("New review") < profile.IndexOf("Old review"));
@@ -96,20 +98,24 @@ namespace TheChefDay.Tests
         {
             LogInAsAdmin();
             Assert.Equal("/Admin/ChefList", Redirect(Post("Admin/AddChef", "Name", "Added " + run, "file", run + ".png")));
-            string id = Id(Get("Admin/ChefList"), "Added " + run);
+            string list = Get("Admin/ChefList"), id = Id(list, "Added " + run);
             Assert.Contains("ChefDetail/" + id + "\">Added " + run, Get("Home/Chefs"));
-            Assert.Contains("Images/" + run + ".png", Get("Home/ChefDetail/" + id));
-            Get("Images/" + run + ".png");
-            Redirect(Post("Admin/EditChef/" + id, "CuisineSpecialty", "Cajun"));
-            Assert.Contains("Cajun", Get("Admin/ChefDetail/" + id));
-            Redirect(client.GetAsync("Admin/DeleteChef/" + id).Result);
+            Get(Regex.Match(Get("Home/ChefDetail/" + id), @"Images/[\w-]+\.png").Value);
+            Redirect(Post("Admin/EditChef/" + id, "CuisineSpecialty", "Cajun", "file", "menu.txt"));
+            Post("Chef/EditChefDetail/" + id, "ChefID", id, "Name", "Taken");
+            string detail = Get("Admin/ChefDetail/" + id);
+            Assert.Contains("Cajun", detail);
+            Assert.DoesNotContain(".txt", detail);
+            Assert.DoesNotContain("Taken", detail);
+            Assert.Equal(HttpStatusCode.NotFound, client.GetAsync("Admin/DeleteChef/" + id).Result.StatusCode);
+            Delete("Admin/DeleteChef/" + id, list);
             Assert.DoesNotContain("Added " + run, Get("Admin/ChefList"));
         }
 
         [Fact]
         public void PagesBehindLogInSendVisitorsToLogIn()
         {
-            foreach (string page in new[] { "Admin/Index", "Admin/ChefList", "Chef/ChefProfile" })
+            foreach (string page in new[] { "Admin/Index", "Chef/ChefProfile", "Chef/EditChefDetail/1" })
                 Assert.Contains("/account/login", Redirect(client.GetAsync(page).Result).ToLower());
         }
     }

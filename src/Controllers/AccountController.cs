@@ -20,11 +20,7 @@ namespace TheChefDay.Controllers
         {
             model.Id = Guid.NewGuid().ToString();
             context.Users.Add(model);
-            Chef chef = new Chef();
-            chef.UserID = model.Id;
-            chef.Name = model.Name;
-            chef.CreatedAt = DateTime.Now;
-            context.Chefs.Add(chef);
+            context.Chefs.Add(new Chef { UserID = model.Id, Name = model.Name, CreatedAt = DateTime.Now });
             context.SaveChanges();
             UserManager.AddToRoleAsync(model.Id, "Chef");
             return RedirectToAction("Login");
@@ -42,7 +38,7 @@ namespace TheChefDay.Controllers
                 return View();
             }
             var UserId = context.Users.First(u => u.Email == Email).Id;
-            var identity = new ClaimsIdentity(new[] { new Claim(ClaimTypes.NameIdentifier, UserId) }, DefaultAuthenticationTypes.ApplicationCookie);
+            var identity = new ClaimsIdentity(new[] { new Claim(ClaimTypes.NameIdentifier, UserId), new Claim(ClaimTypes.Role, UserManager.GetRolesAsync(UserId)) }, DefaultAuthenticationTypes.ApplicationCookie);
             HttpContext.GetOwinContext().Authentication.SignIn(identity);
             if (UserManager.GetRolesAsync(UserId) == "Admin")
             {

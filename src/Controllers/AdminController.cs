@@ -7,7 +7,7 @@ using TheChefDay.Models;
 using System.IO;
 namespace TheChefDay.Controllers
 {
-    [Authorize]
+    [Authorize(Roles = "Admin")]
     public class AdminController : Controller
     {
         ApplicationDbContext context = new ApplicationDbContext();
@@ -32,9 +32,9 @@ namespace TheChefDay.Controllers
         [HttpPost]
         public ActionResult AddChef(Chef model, HttpPostedFileBase file)
         {
-            if (file != null)
+            if (file != null && IsImage(file.FileName))
             {
-                string _FileName = file.FileName;
+                string _FileName = Guid.NewGuid() + Path.GetExtension(file.FileName);
                 string _path = System.IO.Path.Combine(Server.MapPath("~/Images/"), _FileName);
                 file.SaveAs(_path);
                 model.Image = "../../Images/" + _FileName;
@@ -56,9 +56,9 @@ namespace TheChefDay.Controllers
         {
             Chef c = new Chef();
             c = context.Chefs.FirstOrDefault(p => p.ChefID == id);
-            if (file != null)
+            if (file != null && IsImage(file.FileName))
             {
-                string _FileName = file.FileName;
+                string _FileName = Guid.NewGuid() + Path.GetExtension(file.FileName);
                 string _path = System.IO.Path.Combine(Server.MapPath("~/Images/"), _FileName);
                 file.SaveAs(_path);
                 c.Image = "../../Images/" + _FileName;
@@ -73,6 +73,7 @@ namespace TheChefDay.Controllers
             context.SaveChanges();
             return RedirectToAction("ChefList");
         }
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult DeleteChef(int id)
         {
             Chef model = new Chef();
@@ -93,6 +94,7 @@ namespace TheChefDay.Controllers
             Contacts s = context.Contacts.First(o => o.Id == id);
             return View(s);
         }
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult DeleteContact(int id)
         {
             Contacts model = new Contacts();
@@ -101,5 +103,6 @@ namespace TheChefDay.Controllers
             context.SaveChanges();
             return RedirectToAction("ContactList");
         }
+        internal static bool IsImage(string FileName) => new[] { ".jpg", ".jpeg", ".png", ".gif" }.Contains(Path.GetExtension(FileName).ToLower());
     }
 }

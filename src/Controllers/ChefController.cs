@@ -8,6 +8,7 @@ using TheChefDay.Models;
 using System.IO;
 namespace TheChefDay.Controllers
 {
+    [Authorize]
     public class ChefController : Controller
     {
         ApplicationDbContext context = new ApplicationDbContext();
@@ -40,8 +41,9 @@ namespace TheChefDay.Controllers
         [HttpPost]
         public ActionResult EditChefDetail(int ChefID, Chef model, FormCollection collection, HttpPostedFileBase file)
         {
-            Chef chefDetails = context.Chefs.First(p => p.ChefID == ChefID);
-            if (file != null)
+            var UserId = User.Identity.GetUserId();
+            Chef chefDetails = context.Chefs.First(p => p.ChefID == ChefID && p.UserID == UserId);
+            if (file != null && AdminController.IsImage(file.FileName))
             {
                 var extension = Path.GetExtension(file.FileName);
                 string _FileName = Guid.NewGuid().ToString() + extension;
