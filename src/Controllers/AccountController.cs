@@ -38,9 +38,10 @@ namespace TheChefDay.Controllers
                 return View();
             }
             var UserId = context.Users.First(u => u.Email == Email).Id;
-            var identity = new ClaimsIdentity(new[] { new Claim(ClaimTypes.NameIdentifier, UserId), new Claim(ClaimTypes.Role, UserManager.GetRolesAsync(UserId)) }, DefaultAuthenticationTypes.ApplicationCookie);
+            var Role = UserManager.GetRolesAsync(UserId);
+            var identity = new ClaimsIdentity(new[] { new Claim(ClaimTypes.NameIdentifier, UserId), new Claim(ClaimTypes.Role, Role) }, DefaultAuthenticationTypes.ApplicationCookie);
             HttpContext.GetOwinContext().Authentication.SignIn(identity);
-            if (UserManager.GetRolesAsync(UserId) == "Admin")
+            if (Role == "Admin")
             {
                 return RedirectToAction("Index", "Admin");
             }
