@@ -47,15 +47,13 @@ namespace TheChefDay.Controllers
         }
         public ActionResult EditChef(int id)
         {
-            Chef model = new Chef();
-            model = context.Chefs.FirstOrDefault(c => c.ChefID == id);
+            Chef model = context.Chefs.FirstOrDefault(c => c.ChefID == id);
             return View(model);
         }
         [HttpPost]
         public ActionResult EditChef(int id, Chef model, HttpPostedFileBase file)
         {
-            Chef c = new Chef();
-            c = context.Chefs.FirstOrDefault(p => p.ChefID == id);
+            Chef c = context.Chefs.FirstOrDefault(p => p.ChefID == id);
             if (file != null && IsImage(file.FileName))
             {
                 string _FileName = Guid.NewGuid() + Path.GetExtension(file.FileName);
@@ -76,8 +74,7 @@ namespace TheChefDay.Controllers
         [HttpPost, ValidateAntiForgeryToken]
         public ActionResult DeleteChef(int id)
         {
-            Chef model = new Chef();
-            model = context.Chefs.FirstOrDefault(c => c.ChefID == id);
+            Chef model = context.Chefs.FirstOrDefault(c => c.ChefID == id);
             context.Chefs.Remove(model);
             context.SaveChanges();
             return RedirectToAction("ChefList");
@@ -97,8 +94,7 @@ namespace TheChefDay.Controllers
         [HttpPost, ValidateAntiForgeryToken]
         public ActionResult DeleteContact(int id)
         {
-            Contacts model = new Contacts();
-            model = context.Contacts.FirstOrDefault(c => c.Id == id);
+            Contacts model = context.Contacts.FirstOrDefault(c => c.Id == id);
             context.Contacts.Remove(model);
             context.SaveChanges();
             return RedirectToAction("ContactList");

@@ -14,11 +14,11 @@ namespace TheChefDay.Controllers
         ApplicationDbContext context = new ApplicationDbContext();
         public ActionResult ChefProfile()
         {
-            if (Request.IsAuthenticated == true)
+            if (Request.IsAuthenticated)
             {
                 var UserId = User.Identity.GetUserId();
                 ProjectViewModel model = new ProjectViewModel();
-                model.chef = context.Chefs.First(s => s.UserID == UserId.ToString());
+                model.chef = context.Chefs.First(s => s.UserID == UserId);
                 model.reviews = context.Reviews.Where(i => i.ChefID == model.chef.ChefID).OrderByDescending(y => y.CreatedAt).ToList();
                 model.bookings = context.Bookings.Where(p => p.ChefID == model.chef.ChefID).OrderByDescending(y => y.CreatedAt).ToList();
                 ViewBag.UserId = model.chef.UserID;
@@ -33,9 +33,7 @@ namespace TheChefDay.Controllers
 
         public ActionResult EditChefDetail(int id)
         {
-            Chef model = new Chef();
-
-            model = context.Chefs.First(p => p.ChefID == id);
+            Chef model = context.Chefs.First(p => p.ChefID == id);
             return View(model);
         }
         [HttpPost]

@@ -47,8 +47,7 @@ namespace TheChefDay.Controllers
         }
         public ActionResult ChefDetail(int id)
         {
-            Chef model = new Chef();
-            model = context.Chefs.First(p => p.ChefID == id);
+            Chef model = context.Chefs.First(p => p.ChefID == id);
             return View(model);
         }
     }

@@ -22,8 +22,7 @@ namespace TheChefDay.Models
         {
             ApplicationDbContext context = new ApplicationDbContext();
             int roleId = context.UserRolesManager.First(r => r.UserId == UserId).RoleId;
-            var roles = context.RolesManager.First(r => r.Id == roleId).Name;
-            return roles;
+            return context.RolesManager.First(r => r.Id == roleId).Name;
         }
     }
 }
