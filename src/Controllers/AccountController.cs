@@ -22,7 +22,7 @@ namespace TheChefDay.Controllers
             context.Users.Add(model);
             context.Chefs.Add(new Chef { UserID = model.Id, Name = model.Name, CreatedAt = DateTime.Now });
             context.SaveChanges();
-            UserManager.AddToRoleAsync(model.Id, "Chef");
+            UserManager.AddToRole(model.Id, "Chef");
             return RedirectToAction("Login");
         }
         public ActionResult Login()
@@ -32,13 +32,13 @@ namespace TheChefDay.Controllers
         [HttpPost]
         public ActionResult Login(string Email, string Password)
         {
-            if (!SignInManager.PasswordSignInAsync(Email, Password))
+            if (!SignInManager.PasswordSignIn(Email, Password))
             {
                 ViewBag.Message = "Wrong e-mail or password.";
                 return View();
             }
             var UserId = context.Users.First(u => u.Email == Email).Id;
-            var Role = UserManager.GetRolesAsync(UserId);
+            var Role = UserManager.GetRole(UserId);
             var identity = new ClaimsIdentity(new[] { new Claim(ClaimTypes.NameIdentifier, UserId), new Claim(ClaimTypes.Role, Role) }, DefaultAuthenticationTypes.ApplicationCookie);
             HttpContext.GetOwinContext().Authentication.SignIn(identity);
             if (Role == "Admin")

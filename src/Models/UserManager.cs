@@ -6,7 +6,7 @@ namespace TheChefDay.Models
 {
     public static class UserManager
     {
-        public static void AddToRoleAsync(string UserId, string Role)
+        public static void AddToRole(string UserId, string Role)
         {
             ApplicationDbContext context = new ApplicationDbContext();
 
@@ -18,7 +18,7 @@ namespace TheChefDay.Models
 
         }
 
-        public static string GetRolesAsync(string UserId)
+        public static string GetRole(string UserId)
         {
             ApplicationDbContext context = new ApplicationDbContext();
             int roleId = context.UserRolesManager.First(r => r.UserId == UserId).RoleId;
