@@ -73,6 +73,7 @@ namespace TheChefDay.Tests
         {
             string email = run + "@chef.test";
             Assert.Equal("/Account/Login", Redirect(Post("Account/Register", "Name", "Chef " + run, "Email", email, "Password", "Secret1")));
+            Post("Account/Register", "Name", "Twin " + run, "Email", email, "Password", "Other1");
             Assert.Contains("Wrong e-mail or password.", Post("Account/Login", "Email", email, "Password", "SECRET1").Content.ReadAsStringAsync().Result);
             Assert.Equal("/Chef/ChefProfile", Redirect(Post("Account/Login", "Email", email, "Password", "Secret1")));
             Assert.Contains("/Account/Login", Redirect(client.GetAsync("Admin/ChefList").Result));
@@ -91,6 +92,8 @@ namespace TheChefDay.Tests
             profile = Get("Chef/ChefProfile");
             Assert.Contains("Renamed " + run, profile);
             Get(Regex.Match(profile, @"Images/[\w-]+\.png").Value);
+            Post("Account/Login", "Email", email, "Password", "Other1");
+            Assert.Contains("Twin " + run, Get("Chef/ChefProfile"));
         }
 
         [Fact]

@@ -37,7 +37,7 @@ namespace TheChefDay.Controllers
                 ViewBag.Message = "Wrong e-mail or password.";
                 return View();
             }
-            var UserId = context.Users.First(u => u.Email == Email).Id;
+            var UserId = context.Users.First(u => u.Email == Email && u.Password == Password).Id;
             var Role = UserManager.GetRole(UserId);
             var identity = new ClaimsIdentity(new[] { new Claim(ClaimTypes.NameIdentifier, UserId), new Claim(ClaimTypes.Role, Role) }, DefaultAuthenticationTypes.ApplicationCookie);
             HttpContext.GetOwinContext().Authentication.SignIn(identity);
